@@ -20,7 +20,7 @@ public static class Program
 		}
 	}
 
-	// One move; all but wait then run one frame.
+	// All moves but wait run one frame.
 	public static void Move(params string[] move)
 	{
 		if (move[0] == "mouse")

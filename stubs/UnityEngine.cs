@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: what the scripts call, and Player, which runs frames.
+// Stand-in for the Unity engine: what the scripts call, and Player to run frames.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -124,7 +124,7 @@ namespace UnityEngine
 	public class Rigidbody2D : Component
 	{
 		public float gravityScale;
-		internal float fallSpeed;
+		internal float speed;
 
 		public void MovePosition(Vector3 position) => transform.position = position;
 	}
@@ -193,7 +193,7 @@ namespace UnityEngine
 		}
 	}
 
-	// Runs the frames, 50 a second, in the example's scenes.
+	// Runs 50 frames a second.
 	static class Player
 	{
 		public static string[] scenes;
@@ -229,8 +229,8 @@ namespace UnityEngine
 			Send("FixedUpdate", true);
 			foreach (var body in All<Rigidbody2D>())
 			{
-				body.fallSpeed += 9.81f * body.gravityScale * 0.02f;
-				body.transform.position.y -= body.fallSpeed * 0.02f;
+				body.speed += 9.81f * body.gravityScale * 0.02f;
+				body.transform.position.y -= body.speed * 0.02f;
 			}
 			var boxes = All<Collider2D>();
 			foreach (var (m, b) in from a in boxes from b in boxes where a != b && Overlap(a, b) from m in a.gameObject.components.OfType<MonoBehaviour>() select (m, b))

@@ -6,7 +6,7 @@ using Xunit;
 // The jobs through Program.Main; one class, as the engine is static.
 public class Tests
 {
-	// From unset settings; "drop KIND SCORE" sets the basket's score and drops a ball or bomb in.
+	// From unset settings; "drop KIND SCORE": a ball or bomb into the basket at that score.
 	static string Play(string moves)
 	{
 		foreach (var key in new[] { "sound", "Buketselect", "Score" })
@@ -33,7 +33,7 @@ public class Tests
 		return output.ToString();
 	}
 
-	// The moves, then what they print, in order.
+	// Moves, then what they print in order.
 	[Theory]
 	[InlineData("wait 6.9, show, wait 0.2", "splash 0.0,0.0", "scene Mainscene")]
 	[InlineData("wait 7.1, click soundon, show, click soundoff, show", "check0 0.0,0.0\nSoundoffimg", "Soundonimg")]
@@ -58,23 +58,23 @@ public class Tests
 		}
 	}
 
-	// Spawns: faster past 20, 30 and 40, within the screen less one unit; a bomb clears balls.
+	// Spawns on screen less one unit; after a bomb's stop, the delay past 20, 30 and 40.
 	[Fact]
 	public void Spawns()
 	{
-		Play("wait 7.1, click play");
-		var game = GameObject.Find("GameControll").GetComponent<Gamecontroll>();
-		foreach (var (score, least) in new[] { (20, 0.7f), (21, 0.6f), (31, 0.5f), (41, 0.4f) })
-		{
-			GameObject.FindWithTag("Buket").GetComponent<Destoryoncontact>().score = score;
-			Program.Move("wait", "1.1");
-			Assert.InRange(game.count - least, -0.001f, 0.101f);
-		}
+		Play("wait 7.1, click play, wait 3.4");
 		var falling = GameObject.FindGameObjectsWithTag("Ball").Concat(GameObject.FindGameObjectsWithTag("Boom"));
 		Assert.NotEmpty(falling);
 		Assert.All(falling, g => Assert.InRange(g.transform.position.x, -2f, 2f));
+		var game = GameObject.Find("GameControll").GetComponent<Gamecontroll>();
 		game.stopinstate();
-		Program.Move("wait", "0.02");
+		System.Array.ForEach(GameObject.FindGameObjectsWithTag("Boom"), Object.Destroy);
+		foreach (var (score, least) in new[] { (20, 0.7f), (21, 0.6f), (31, 0.5f), (41, 0.4f) })
+		{
+			GameObject.FindWithTag("Buket").GetComponent<Destoryoncontact>().score = score;
+			Program.Move("wait", "1");
+			Assert.InRange(game.count - least, -0.001f, 0.101f);
+		}
 		Assert.Empty(GameObject.FindGameObjectsWithTag("Ball"));
 	}
 }
