@@ -14,8 +14,8 @@ public class BasketHanderl : MonoBehaviour
 		// Right screen edge minus half the basket width keeps the whole basket on screen.
 		Vector3 upperCorner = new Vector3(Screen.width , Screen.height , 0.0f);
 		Vector3 targetWidth = cam.ScreenToWorldPoint(upperCorner);
-		float ballwitdh = GetComponent<Renderer>().bounds.extents.x;
-		maxWidth = targetWidth.x - ballwitdh;
+		float halfWidth = GetComponent<Renderer>().bounds.extents.x;
+		maxWidth = targetWidth.x - halfWidth;
 	}
 	
 	void FixedUpdate ()
@@ -24,8 +24,8 @@ public class BasketHanderl : MonoBehaviour
 		Vector3 newposition = new Vector3(mousePosition.x,-3.69f,0.0f);
 		// The clamp is symmetric, so it matches both screen edges only when the camera is centred
 		// at x 0.
-		float distance = Mathf.Clamp(newposition.x,-maxWidth,maxWidth);
-		newposition = new Vector3(distance ,newposition.y,newposition.z);
+		float clampedX = Mathf.Clamp(newposition.x,-maxWidth,maxWidth);
+		newposition = new Vector3(clampedX ,newposition.y,newposition.z);
 		GetComponent<Rigidbody2D>().MovePosition(newposition);
 	}
 }
