@@ -47,9 +47,9 @@ public class Gamecontroll : MonoBehaviour
 		// frame.
 		if(onetime==true)
 		{
-			GameObject[] GameObjects = GameObject.FindGameObjectsWithTag("Ball");
-			for (var i = 0 ; i < GameObjects.Length ; i ++){
-				Destroy (GameObjects[i]);
+			GameObject[] balls = GameObject.FindGameObjectsWithTag("Ball");
+			for (var i = 0 ; i < balls.Length ; i ++){
+				Destroy (balls[i]);
 			}
 		}
 
