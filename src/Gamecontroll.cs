@@ -100,7 +100,7 @@ public class Gamecontroll : MonoBehaviour
 				Instantiate (ball[Random.Range (0,ball.Length)],spawnposition,spawnRotation);
 			}
 			yield return new WaitForSeconds (count);
-			Debug.Log ("count");;
+			Debug.Log ("count");
 		}
 
 	}
