@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The jobs through Program.Main; one class, as the engine is static.
+// The game through Program.Main; one class, as the engine is static.
 public class Tests
 {
 	// From unset settings; "drop KIND SCORE": a ball or bomb into the basket at that score.
@@ -47,7 +47,7 @@ public class Tests
 	[InlineData("wait 7.1, click play, mouse 240, drop ball 0, show, click restart, wait 0.1, show", "ballsound plays", "score 0.0,0.0 1\nbest 0.0,0.0 1", "score 0.0,0.0 0\nbest 0.0,0.0 1")]
 	[InlineData("wait 7.1, click play, mouse 240, drop bomb 29, wait 1.9, show, wait 0.2, show, click Home", "BoomSound plays", "buket0 0.0,-3.7\nPartical", "ad: reward video shown", "buket0 0.0,-3.7\nGameover", "scene Mainscene")]
 	[InlineData("wait 7.1, click play, mouse 240, drop bomb 30, wait 2.1", "GameOver", "ad: full banner shown")]
-	public void Job(string moves, params string[] printed)
+	public void Prints(string moves, params string[] printed)
 	{
 		var output = Play(moves);
 		var at = 0;
